@@ -7,10 +7,7 @@ using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Linq.Expressions;
 using Win7UI.Infrastructure.Common;
-using Win7UI.Infrastructure.Controls;
-using Win7UI.Infrastructure.ThirdComp.WriteableBitmapEx;
 using Win7UI.Infrastructure.Communication;
-using Win7UI.Infrastructure.ThirdComp;
 
 namespace Prism.Modules.Config
 {
