@@ -15,7 +15,7 @@ namespace Prism.Modules.Config
     public class ConfigModule : IModule
     {
         private readonly IUnityContainer m_Container;
-        private readonly string m_WorkspaceBName = "Config";
+        private readonly string m_ViewName = "Config";
 
         public ConfigModule(IUnityContainer container)
         {
@@ -35,7 +35,7 @@ namespace Prism.Modules.Config
 
             // Building the view here runs its constructor, which reads the registry, during module
             // initialization. "WorkspaceRegion" must already exist in the shell.
-            regionManager.Regions["WorkspaceRegion"].Add(new MainView(), m_WorkspaceBName);
+            regionManager.Regions["WorkspaceRegion"].Add(new MainView(), m_ViewName);
 
             Logging.Info("ConfigModule Initialized.");
         }
