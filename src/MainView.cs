@@ -113,12 +113,12 @@ namespace Prism.Modules.Config
             objSubCU.Close();
         }
 
-        private void RadioButton_Checked(object sender, RoutedEventArgs e)
+        private void permission_request_Checked(object sender, RoutedEventArgs e)
         {
             WritePermission(0, key, path);
         }
 
-        private void RadioButton_Checked_1(object sender, RoutedEventArgs e)
+        private void permission_always_Checked(object sender, RoutedEventArgs e)
         {
             WritePermission(1, key, path);
         }
