@@ -105,10 +105,9 @@ namespace Prism.Modules.Config
         }
         void WritePermission(uint value, string key, string path)
         {
-            Microsoft.Win32.RegistryKey objCU = Microsoft.Win32.Registry.CurrentUser;
             // CreateSubKey also creates the key when it is absent, so the first choice for a new
             // device creates it.
-            Microsoft.Win32.RegistryKey objSubCU = objCU.CreateSubKey(path);
+            Microsoft.Win32.RegistryKey objSubCU = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(path);
             objSubCU.SetValue(key, value, Microsoft.Win32.RegistryValueKind.QWord);
             objSubCU.Close();
         }
